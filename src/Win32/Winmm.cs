@@ -1,0 +1,42 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Resources;
+using System.Reflection;
+
+
+namespace Win32 {
+    public class Winmm {
+        public const uint SND_ASYNC = 0x1;
+        public const uint SND_MEMORY = 0x4;
+        private System.Resources.ResourceManager rm;
+
+
+        [DllImport("Winmm.dll", EntryPoint = "PlaySound")]
+        public static extern bool PlaySound(byte[] data, IntPtr hMod, uint dwFlags);
+
+        public Winmm() {
+            Assembly executingAssemby = Assembly.GetExecutingAssembly();
+            string ns = executingAssemby.GetName().Name.ToString();
+            Console.WriteLine("namespace:  {0}", ns);
+            // Resource base name is the assembly name with hyphens turned into underscores plus
+            // ".Sounds"; "WinForms-State-Puzzle" gives "WinForms_State_Puzzle.Sounds".
+            string snd = ns.Replace("-", "_") + ".Sounds";
+            this.rm = new System.Resources.ResourceManager(snd, executingAssemby);
+        }
+
+
+        public void PlayWavResource(string WavFileName, int DelayInMilliseconds) {
+            PlayWavResource(WavFileName);
+            // SND_ASYNC makes PlaySound return at once, so this pause overlaps playback while
+            // blocking the calling thread.
+            System.Threading.Thread.Sleep(DelayInMilliseconds);
+        }
+
+        public void PlayWavResource(string WavFileName) {
+            byte[] audio_buffer_bytes = (byte[])rm.GetObject(WavFileName);
+            PlaySound(audio_buffer_bytes,
+                      IntPtr.Zero,
+                      Winmm.SND_ASYNC | Winmm.SND_MEMORY);
+        }
+    }
+}

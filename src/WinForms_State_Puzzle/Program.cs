@@ -1,0 +1,25 @@
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+namespace WinForms_State_Puzzle {
+    public enum GameChoice {
+        Names,
+        Locations,
+        Capitals
+    }
+
+    /// <summary>
+    /// Selects how state names are shown: plain, shortened, split into words, smaller, or split and
+    /// smaller.
+    /// </summary>
+    public enum StateNameDisplayStyle {
+        NotSpecial,
+        SplitWords,
+        Initials,
+        Abbreviate3,
+        Abbreviate4,
+        Abbreviate5,
+        Smaller,
+        SplitWordsAndSmaller,
+    }
+}
