@@ -73,7 +73,7 @@ namespace WinForms_State_Puzzle
 			// Starts at a random index, then walks forward past used items and the last pick. Each
 			// pass allows two wraparounds, and there are at most three passes.
 			int start = _Rnd.Next(_A.Length);
-			for (int i = 0; i < 3 && _ItemHasBeenUsed[start]; i++)
+			for (int i = 0; i < 3 && (_ItemHasBeenUsed[start] || IsRepeat(start)); i++)
 			{
 				for (int j = 0; (_ItemHasBeenUsed[start] || IsRepeat(start)) && j < 2; )
 				{

@@ -1,7 +1,17 @@
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
+[assembly: InternalsVisibleTo("WinForms_State_Puzzle.Tests")]
+
 namespace WinForms_State_Puzzle {
+    static class Program {
+        [System.STAThread]
+        static void Main() {
+            Application.EnableVisualStyles();
+            Application.Run(new PuzzleForm());
+        }
+    }
+
     public enum GameChoice {
         Names,
         Locations,
