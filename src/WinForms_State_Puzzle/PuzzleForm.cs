@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using FloodFill;
 
 namespace WinForms_State_Puzzle
 {
@@ -10,6 +11,8 @@ namespace WinForms_State_Puzzle
 	/// </summary>
 	public class PuzzleForm : Form
 	{
+		static readonly Color SolvedColor = Color.LightGreen;
+
 		UsaStateCollection _States = new UsaStateCollection();
 
 		HiResTimer _Timer = new HiResTimer();
@@ -165,6 +168,7 @@ namespace WinForms_State_Puzzle
 
 		void DrawLabel(UsaState state)
 		{
+			FloodFiller.Fill(_Map, new Point(state.X, state.Y), SolvedColor);
 			string[] text = LabelText(state);
 			Font font = _Font;
 			if (state.NameDisplayStyle == StateNameDisplayStyle.Smaller
