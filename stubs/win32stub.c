@@ -1,8 +1,9 @@
 /*
- * Stand-in for the Windows DLLs that the game calls (KERNEL32, gdi32), for running under Mono where
- * they don't exist. App.config maps each DLL name to this library with Mono's dllmap.
+ * Stand-in for the Windows DLLs that the game calls (KERNEL32, gdi32, Winmm.dll), for running
+ * under Mono where they don't exist. App.config maps each DLL name to this library with Mono's dllmap.
  */
 #include <stdlib.h>
+#include <string.h>
 #include <time.h>
 
 typedef int BOOL;
@@ -22,6 +23,12 @@ BOOL QueryPerformanceCounter(long long *count)
 	clock_gettime(CLOCK_MONOTONIC, &now);
 	*count = (long long)now.tv_sec * 1000000000LL + now.tv_nsec;
 	return 1;
+}
+
+/* Winmm.dll: there is no sound device here; a WAVE in memory is accepted and not played. */
+BOOL PlaySound(const unsigned char *data, void *hmod, unsigned int flags)
+{
+	return data != NULL && memcmp(data, "RIFF", 4) == 0 && memcmp(data + 8, "WAVE", 4) == 0;
 }
 
 /*

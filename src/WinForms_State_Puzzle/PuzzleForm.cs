@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using FloodFill;
+using Win32;
 
 namespace WinForms_State_Puzzle
 {
@@ -16,6 +17,10 @@ namespace WinForms_State_Puzzle
 		UsaStateCollection _States = new UsaStateCollection();
 
 		HiResTimer _Timer = new HiResTimer();
+
+		Winmm _Winmm = new Winmm();
+
+		internal int _SoundDelay = 500; // milliseconds that good.wav and bad.wav get before the next prompt
 
 		internal Picker<UsaState> _Picker;
 
@@ -88,6 +93,9 @@ namespace WinForms_State_Puzzle
 				_Prompt.Text = verdict + "Which state is at the dot? Type its name.";
 			else
 				_Prompt.Text = verdict + "What is the capital of " + _Current.FixedUpName + "?";
+			// Names doesn't speak the state: that would give the answer away.
+			if (_Game != GameChoice.Names)
+				_Winmm.PlayWavResource(_Current.Name + ".wav");
 			_MapBox.Invalidate();
 		}
 
@@ -131,13 +139,17 @@ namespace WinForms_State_Puzzle
 			{
 				_Picker.MarkUsed();
 				DrawLabel(_Current);
+				_Winmm.PlayWavResource("good.wav", _SoundDelay);
 			}
+			else
+				_Winmm.PlayWavResource("bad.wav", _SoundDelay);
 			if (_Picker.NumRemaining == 0)
 			{
 				_Timer.Stop();
 				_Current = null;
 				_Prompt.Text = "You win! Your time: " + _Timer.Seconds.ToString("0.0") + " seconds.";
 				_MapBox.Invalidate();
+				_Winmm.PlayWavResource("YouWin.wav");
 			}
 			else
 				Ask(right ? "Right! " : "Wrong! ");

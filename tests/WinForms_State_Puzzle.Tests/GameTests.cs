@@ -14,6 +14,7 @@ namespace WinForms_State_Puzzle.Tests
 		public void NamesGame()
 		{
 			PuzzleForm form = new PuzzleForm();
+			form._SoundDelay = 0;
 			form.StartGame(GameChoice.Names);
 			Play(form,
 				delegate(UsaState state) { form.Answer(" " + state.FixedUpName.ToLower() + " "); },
@@ -24,6 +25,7 @@ namespace WinForms_State_Puzzle.Tests
 		public void LocationsGame()
 		{
 			PuzzleForm form = new PuzzleForm();
+			form._SoundDelay = 0;
 			form.StartGame(GameChoice.Locations);
 			Play(form,
 				delegate(UsaState state) { form.ClickMap(new Point(state.X + 2, state.Y - 2)); },
@@ -38,6 +40,7 @@ namespace WinForms_State_Puzzle.Tests
 		public void CapitalsGame()
 		{
 			PuzzleForm form = new PuzzleForm();
+			form._SoundDelay = 0;
 			form.StartGame(GameChoice.Capitals);
 			Play(form,
 				delegate(UsaState state) { form.Answer(state.FixedUpCapital.ToUpper()); },
