@@ -13,9 +13,7 @@ namespace WinForms_State_Puzzle.Tests
 		[Fact]
 		public void NamesGame()
 		{
-			PuzzleForm form = new PuzzleForm();
-			form._SoundDelay = 0;
-			form.StartGame(GameChoice.Names);
+			PuzzleForm form = StartGame(GameChoice.Names);
 			Play(form,
 				delegate(UsaState state) { form.Answer(" " + state.FixedUpName.ToLower() + " "); },
 				delegate { form.Answer("Atlantis"); });
@@ -24,9 +22,7 @@ namespace WinForms_State_Puzzle.Tests
 		[Fact]
 		public void LocationsGame()
 		{
-			PuzzleForm form = new PuzzleForm();
-			form._SoundDelay = 0;
-			form.StartGame(GameChoice.Locations);
+			PuzzleForm form = StartGame(GameChoice.Locations);
 			Play(form,
 				delegate(UsaState state) { form.ClickMap(new Point(state.X + 2, state.Y - 2)); },
 				delegate
@@ -39,12 +35,18 @@ namespace WinForms_State_Puzzle.Tests
 		[Fact]
 		public void CapitalsGame()
 		{
-			PuzzleForm form = new PuzzleForm();
-			form._SoundDelay = 0;
-			form.StartGame(GameChoice.Capitals);
+			PuzzleForm form = StartGame(GameChoice.Capitals);
 			Play(form,
 				delegate(UsaState state) { form.Answer(state.FixedUpCapital.ToUpper()); },
 				delegate { form.Answer("Atlantis"); });
+		}
+
+		static PuzzleForm StartGame(GameChoice game)
+		{
+			PuzzleForm form = new PuzzleForm();
+			form._SoundDelay = 0;
+			form.StartGame(game);
+			return form;
 		}
 
 		/// <summary>
