@@ -70,14 +70,15 @@ typedef struct
 	Brush defaultBrush;
 } DC;
 
-static ARGB ToArgb(COLORREF c)
-{
-	return 0xFF000000u | ((c & 0xFF) << 16) | (c & 0xFF00) | ((c >> 16) & 0xFF);
-}
-
+/* COLORREF and ARGB hold red and blue the other way round; a COLORREF has no alpha. */
 static COLORREF ToColorRef(ARGB a)
 {
 	return ((a & 0xFF) << 16) | (a & 0xFF00) | ((a >> 16) & 0xFF);
+}
+
+static ARGB ToArgb(COLORREF c)
+{
+	return 0xFF000000u | ToColorRef(c);
 }
 
 static int IsBrush(void *obj)
