@@ -9,6 +9,9 @@ namespace Win32 {
         public const uint SND_ASYNC = 0x1;
         public const uint SND_MEMORY = 0x4;
         private System.Resources.ResourceManager rm;
+        // SND_ASYNC plays on after PlaySound returns from the byte[] it was handed (passed by address,
+        // not copied), so that buffer stays pinned until the next sound replaces it.
+        private GCHandle playing;
 
 
         [DllImport("Winmm.dll", EntryPoint = "PlaySound")]
@@ -34,9 +37,13 @@ namespace Win32 {
 
         public void PlayWavResource(string WavFileName) {
             byte[] audio_buffer_bytes = (byte[])rm.GetObject(WavFileName);
+            GCHandle previous = playing;
+            playing = GCHandle.Alloc(audio_buffer_bytes, GCHandleType.Pinned);
             PlaySound(audio_buffer_bytes,
                       IntPtr.Zero,
                       Winmm.SND_ASYNC | Winmm.SND_MEMORY);
+            if (previous.IsAllocated)
+                previous.Free();
         }
     }
 }
