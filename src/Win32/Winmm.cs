@@ -18,13 +18,13 @@ namespace Win32 {
         public static extern bool PlaySound(byte[] data, IntPtr hMod, uint dwFlags);
 
         public Winmm() {
-            Assembly executingAssemby = Assembly.GetExecutingAssembly();
-            string ns = executingAssemby.GetName().Name.ToString();
+            Assembly executingAssembly = Assembly.GetExecutingAssembly();
+            string ns = executingAssembly.GetName().Name;
             Console.WriteLine("namespace:  {0}", ns);
             // Resource base name is the assembly name with hyphens turned into underscores plus
             // ".Sounds"; "WinForms-State-Puzzle" gives "WinForms_State_Puzzle.Sounds".
             string snd = ns.Replace("-", "_") + ".Sounds";
-            this.rm = new System.Resources.ResourceManager(snd, executingAssemby);
+            this.rm = new System.Resources.ResourceManager(snd, executingAssembly);
         }
 
 
