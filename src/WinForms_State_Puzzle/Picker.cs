@@ -8,7 +8,7 @@ namespace WinForms_State_Puzzle
 	/// </summary>
 	public class Picker<T>
 	{
-		T[] _A;
+		T[] _Items;
 
 		bool[] _ItemHasBeenUsed;
 
@@ -20,24 +20,24 @@ namespace WinForms_State_Puzzle
 
 		bool _AutoReset;
 
-		public Picker(T[] a)
+		public Picker(T[] items)
 		{
 			_AutoReset = false;
-			init(a);
+			init(items);
 		}
 
-		private void init(T[] a)
+		private void init(T[] items)
 		{
-			this._A = a;
-			this._ItemHasBeenUsed = new bool[a.Length];
+			this._Items = items;
+			this._ItemHasBeenUsed = new bool[items.Length];
 			_NumItemsUsed = 0;
 			_Rnd = new Random();
 		}
 
-		public Picker(T[] a, bool AutoReset)
+		public Picker(T[] items, bool AutoReset)
 		{
 			this._AutoReset = AutoReset;
-			init(a);
+			init(items);
 		}
 
 		public T ChooseAndUseOne()
@@ -49,12 +49,12 @@ namespace WinForms_State_Puzzle
 
 		public int NumRemaining
 		{
-			get { return _A.Length - _NumItemsUsed; }
+			get { return _Items.Length - _NumItemsUsed; }
 		}
 
 		public int TotalItems
 		{
-			get { return _A.Length; }
+			get { return _Items.Length; }
 		}
 
 		bool IsRepeat(int n)
@@ -67,18 +67,18 @@ namespace WinForms_State_Puzzle
 
 		public T ChooseOne()
 		{
-			if (_NumItemsUsed >= _A.Length && _AutoReset)
+			if (_NumItemsUsed >= _Items.Length && _AutoReset)
 				Reset();
 
 			// Starts at a random index, then walks forward past used items and the last pick. Each
 			// pass allows two wraparounds, and there are at most three passes.
-			int start = _Rnd.Next(_A.Length);
+			int start = _Rnd.Next(_Items.Length);
 			for (int i = 0; i < 3 && (_ItemHasBeenUsed[start] || IsRepeat(start)); i++)
 			{
 				for (int j = 0; (_ItemHasBeenUsed[start] || IsRepeat(start)) && j < 2; )
 				{
 					start++;
-					if (start >= _A.Length)
+					if (start >= _Items.Length)
 					{
 						start = 0;
 						j++;
@@ -90,7 +90,7 @@ namespace WinForms_State_Puzzle
 			_LastPicked = start;
 			if(_ItemHasBeenUsed[start])
 				throw new Exception("Out of items.");
-			return _A[start];
+			return _Items[start];
 		}
 
 		/// <summary>
@@ -99,7 +99,7 @@ namespace WinForms_State_Puzzle
 		public void MarkUsed()
 		{
 			// _LastPicked starts at -1, so calling this before any pick changes nothing.
-			if (_LastPicked < _A.Length && _LastPicked >= 0)
+			if (_LastPicked < _Items.Length && _LastPicked >= 0)
 			{
 				_NumItemsUsed++;
 				_ItemHasBeenUsed[_LastPicked] = true;
