@@ -74,7 +74,7 @@ namespace WinForms_State_Puzzle {
 		/// Ticks divided by ticks per second. For example, 3,000,000 ticks at 10,000,000 Hz gives
 		/// 0.3 seconds.
 		/// </summary>
-		public float Seconds { get { return ((float)m_ElapsedTicks/(float)m_Frequency); } }
+		public float Seconds { get { return ((float)m_ElapsedTicks/m_Frequency); } }
 		public long Frequency { get { return m_Frequency; } }
 	}
 }

@@ -61,8 +61,7 @@ namespace WinForms_State_Puzzle
 		{
 			// Repeats are avoided only while more than two items remain. Near the end, the last
 			// pick may come up again.
-			bool isRepeat = NumRemaining >2 && _LastPicked == n;
-			return isRepeat;
+			return NumRemaining >2 && _LastPicked == n;
 		}
 
 		public T ChooseOne()

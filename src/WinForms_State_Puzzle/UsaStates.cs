@@ -79,8 +79,7 @@ namespace WinForms_State_Puzzle
 		{
 			get
 			{
-				string s = StateNameFixup.Replace(Name,"$1 $2");
-				return s;
+				return StateNameFixup.Replace(Name,"$1 $2");
 			}
 		}
 
@@ -88,8 +87,7 @@ namespace WinForms_State_Puzzle
 		{
 			get
 			{
-				string s = StateNameFixup.Replace(Capital,"$1 $2");
-				return s;
+				return StateNameFixup.Replace(Capital,"$1 $2");
 			}
 		}
 
@@ -117,8 +115,7 @@ namespace WinForms_State_Puzzle
 					words[0].ToCharArray()[0],
 					words[1].ToCharArray()[0]
 				};
-				string initials = new string(chars);
-				return initials;
+				return new string(chars);
 			}
 		}
 
